@@ -1,0 +1,10 @@
+using WeddingApp.UI.DTO.Enrichment;
+
+namespace WeddingApp.UI.DTO
+{
+
+    public class Company : CachedItem<NoEnrichment>
+    {
+    }
+
+}

@@ -1,0 +1,8 @@
+namespace WeddingApp.UI.DTO.Enrichment
+{
+
+    public class ImageEnrichment
+    {
+    }
+
+}
