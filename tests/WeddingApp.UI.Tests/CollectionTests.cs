@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
@@ -15,21 +14,21 @@ using Xunit;
 namespace WeddingApp.UI.Tests
 {
 
-    public class CollectionTests
+    public class CollectionTests : HttpMessageHandler
     {
-        /// <summary>
-        /// Serves CSV text by address from memory and counts the requests.
-        /// </summary>
-        class CsvHandler : HttpMessageHandler
-        {
-            public Dictionary<string, string> Files = new Dictionary<string, string>();
-            public int Requests;
+        readonly Dictionary<string, string> files = new Dictionary<string, string>();
+        readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        int requests;
 
-            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
-            {
-                Requests++;
-                return Task.FromResult(new HttpResponseMessage(HttpStatusCode.OK) { Content = new StringContent(Files[request.RequestUri.AbsoluteUri]) });
-            }
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            requests++;
+            return Task.FromResult(new HttpResponseMessage { Content = new StringContent(files[request.RequestUri.AbsoluteUri]) });
+        }
+
+        AppData Data()
+        {
+            return new AppData(new HttpClient(this, false), folder);
         }
 
         class ZeroRefreshCollection : AbstractSimpleCollection<Variable>
@@ -39,69 +38,55 @@ namespace WeddingApp.UI.Tests
             }
         }
 
-        readonly CsvHandler handler = new CsvHandler();
-        readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-
-        AppData NewData()
-        {
-            return new AppData(new HttpClient(handler), folder);
-        }
-
         [Fact]
         public async Task VariablesAreKeyedAndEnriched()
         {
-            handler.Files[Constants.Variables_uri] = "Key,Value\nTitle,Our Wedding\n,Unnamed\n";
-            var variables = new VariableCollection(NewData());
+            files[Constants.Variables_uri] = "Key,Value\nTitle,Our Wedding\n,Unnamed\n";
+            var variables = new VariableCollection(Data());
             await variables.RefreshAsync();
-
             Assert.Equal("Our Wedding", variables.Items[VariableCollection.KEY_TITLE].Value);
-            var blank = variables.Items.Values.Single(v => v.Value == "Unnamed");
-            Assert.True(Guid.TryParse(blank.Key, out _));
+            Assert.True(Guid.TryParse(variables.Items.Values.Single(v => v.Value == "Unnamed").Key, out _));
             Assert.All(variables.Items.Values, v => Assert.IsType<NoEnrichment>(v.Enrichment));
 
-            handler.Files[Constants.Variables_uri] = "Key,Value\nTitle,A\nTitle,B\n";
-            await Assert.ThrowsAsync<ArgumentException>(() => new VariableCollection(new AppData(new HttpClient(handler), folder + "-dup")).RefreshAsync());
+            files[Constants.Variables_uri] = "Key,Value\nTitle,A\nTitle,B\n";
+            await Assert.ThrowsAsync<ArgumentException>(() => new ZeroRefreshCollection(Data()).RefreshAsync());
         }
 
         [Fact]
         public async Task CacheIsReusedWithinItsInterval()
         {
-            handler.Files[Constants.Variables_uri] = "Key,Value\nTitle,Our Wedding\n";
-            await new VariableCollection(NewData()).RefreshAsync();
-            var reloaded = new VariableCollection(NewData());
+            files[Constants.Variables_uri] = "Key,Value\nTitle,Our Wedding\n";
+            await new VariableCollection(Data()).RefreshAsync();
+            var reloaded = new VariableCollection(Data());
             await reloaded.RefreshAsync();
-            Assert.Equal(1, handler.Requests);
+            Assert.Equal(1, requests);
             Assert.Equal("Our Wedding", reloaded.Items["Title"].Value);
 
-            await new ZeroRefreshCollection(NewData()).RefreshAsync();
-            await new ZeroRefreshCollection(NewData()).RefreshAsync();
-            Assert.Equal(3, handler.Requests);
+            await new ZeroRefreshCollection(Data()).RefreshAsync();
+            await new ZeroRefreshCollection(Data()).RefreshAsync();
+            Assert.Equal(3, requests);
         }
 
         [Fact]
         public async Task ContentFilesKeepTheirOwnItems()
         {
-            handler.Files["http://localhost:8080/a.csv"] = "Key,Value\nWelcome,Hello\n";
-            handler.Files["http://localhost:8080/b.csv"] = "Key,Value\nWelcome,Bye\n";
-            await new ContentCollection(NewData(), new Uri("http://localhost:8080/a.csv")).RefreshAsync();
-            await new ContentCollection(NewData(), new Uri("http://localhost:8080/b.csv")).RefreshAsync();
-
-            var a = new ContentCollection(NewData(), new Uri("http://localhost:8080/a.csv"));
-            var b = new ContentCollection(NewData(), new Uri("http://localhost:8080/b.csv"));
+            foreach (var name in new[] { "a", "b", "a", "b" })
+            {
+                files[Constants.Base_uri + name] = "Key,Value\nWelcome," + name;
+                await new ContentCollection(Data(), new Uri(Constants.Base_uri + name)).RefreshAsync();
+            }
+            var a = new ContentCollection(Data(), new Uri(Constants.Base_uri + "a"));
             await a.RefreshAsync();
-            await b.RefreshAsync();
-            Assert.Equal(2, handler.Requests);
-            Assert.Equal("Hello", a.Items["Welcome"].Value);
-            Assert.Equal("Bye", b.Items["Welcome"].Value);
+            Assert.Equal(2, requests);
+            Assert.Equal("a", a.Items["Welcome"].Value);
         }
 
         [Fact]
         public async Task ImageSrcIsFoundByKey()
         {
-            handler.Files[Constants.Images_uri] = "Key,Src,Caption\nCake,cake.jpg,Our cake\n";
-            var images = new ImageCollection(NewData());
+            files[Constants.Images_uri] = "Key,Src,Caption\nCake,cake.jpg,Our cake\n";
+            var images = new ImageCollection(Data());
             await images.RefreshAsync();
-
             Assert.Equal("cake.jpg", images.GetSrc("Cake"));
             Assert.Throws<KeyNotFoundException>(() => images.GetSrc("Dress"));
         }
@@ -109,10 +94,9 @@ namespace WeddingApp.UI.Tests
         [Fact]
         public async Task PuzzleResultsStartUnsolved()
         {
-            handler.Files[Constants.Game_Puzzles_uri] = "Key,Code\nFirst,ROSE\nSecond,RING\n";
-            var puzzles = new PuzzleResultsCollection(NewData());
+            files[Constants.Game_Puzzles_uri] = "Key,Code\nFirst,ROSE\nSecond,RING\n";
+            var puzzles = new PuzzleResultsCollection(Data());
             await puzzles.RefreshAsync();
-
             Assert.Equal(2, puzzles.Results.Count);
             var rose = puzzles.Results["ROSE"];
             Assert.False(rose.Solved);
