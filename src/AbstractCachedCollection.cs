@@ -10,9 +10,6 @@ using WeddingApp.UI.Utility;
 namespace WeddingApp.UI.DTO.Collection
 {
 
-    /// <summary>
-    /// Items by key, kept under StorageKey and refetched and re-enriched on their intervals.
-    /// </summary>
     public abstract class AbstractCachedCollection<I, E> where I : CachedItem<E>
     {
         public static readonly TimeSpan REFRESH_DEFAULT = TimeSpan.FromHours(1);

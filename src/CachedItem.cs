@@ -1,9 +1,6 @@
 namespace WeddingApp.UI.DTO
 {
 
-    /// <summary>
-    /// Base of every row: its key and the extra data that enrichment adds.
-    /// </summary>
     public abstract class CachedItem<E>
     {
         public string Key { get; set; }
